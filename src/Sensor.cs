@@ -84,7 +84,7 @@ public class Sensor : MonoBehaviour
 
     void Update()
     {
-        if (!GameConstants.isGameOver && !GameConstants.isGamePaused)
+        if (!GameConstants.isGameOver && !GameConstants.pausegame)
         {
             if (resetTimer.Toggle())
             {

@@ -15,7 +15,7 @@ public class waterParticle : MonoBehaviour
     {
         // Hides the splash whenever play stops, even if the aircraft is still inside the water
         // trigger.
-        if (GameConstants.isGameOver || GameConstants.isGamePaused)
+        if (GameConstants.isGameOver || GameConstants.pausegame)
         {
             waterParticles.SetActive(false);
         }
