@@ -166,9 +166,6 @@ public class AirCraftHandler : MonoBehaviour {
         aircraftScript = transform.root.GetComponent<Aircraft>();
 		PauseButton = GameObject.Find("PauseButton");
 		CameraButton = GameObject.Find("CameraButton");
-		// PauseButton's click handler is added here a second time (it was already added above), so
-		// PauseButton_OnClick runs twice per tap.
-		PauseButton.GetComponent<DialogButton>().TouchDown_Click_Event += PauseButton_OnClick;
 		CameraButton.GetComponent<DialogButton>().TouchDown_Click_Event += CameraButton_OnClick;
 
         if (GameConstants.CurrentGameMode != GameMode.FreeMode)
@@ -209,9 +206,10 @@ public class AirCraftHandler : MonoBehaviour {
         }
         else
         {
-            // Free mode skips the fly button and the mission setup, so the timer starts at once
-            // and the countdown display is hidden.
+            // Free mode skips the fly button and the mission setup, so the timer starts at once,
+            // the Sensor's hurdles get their free-mode set-up and the countdown display is hidden.
             gameTimer.StartTimer();
+            sensor.ResetAdjustments();
             Text_Time.gameObject.SetActive(false);
 			Text_Time.transform.parent.gameObject.SetActive(false);
         }
@@ -243,8 +241,7 @@ public class AirCraftHandler : MonoBehaviour {
             if (GameConstants.CurrentGameMode == GameMode.CareerMode)
             {
                 CalculateTime();
-                // The seconds are not zero-padded, so 9:05 shows as "9:5".
-                Text_Time.text = mm + ":" + (ss - seconds);
+                Text_Time.text = mm + ":" + (ss - seconds).ToString("00");
                 // The run fails when minutes plus remaining seconds reach zero or below. With mm
                 // at 0 this means the seconds have run out.
                 if ((mm + (ss - seconds)) <= 0)
@@ -271,9 +268,7 @@ public class AirCraftHandler : MonoBehaviour {
 		{
 			GameConstants.totalCoins+= currentCoins;
 			GameConstants.isGameOver = true;
-			// This stores levelNo+1 as the unlocked count, so replaying an earlier level writes a
-			// lower value over a higher one.
-			PlayerPrefs.SetInt("unlockedlevels" , GameConstants.levelNo+1);
+			PlayerPrefs.SetInt("unlockedlevels" , Math.Max(PlayerPrefs.GetInt("unlockedlevels", 0), GameConstants.levelNo+1));
 			PlayerPrefs.SetInt("totalcoins",GameConstants.totalCoins);
 			PlayerPrefs.Save();
             Debug.Log("Game Mission Completed ");
@@ -371,11 +366,9 @@ public class AirCraftHandler : MonoBehaviour {
     {
         if (!GameConstants.isGameOver)
         {
-            if (GameConstants.CurrentGameMode != GameMode.FreeMode)
+            // A report past the last step changes nothing.
+            if (GameConstants.CurrentGameMode != GameMode.FreeMode && missionIndex < missionArray[GameConstants.levelNo].levelValues.Length)
             {
-                // This reads levelValues[missionIndex] before any bounds check. It throws once
-                // missionIndex has reached the level length and another hurdle reports in before
-                // isGameOver is set.
                 Debug.Log("Value: " + missionArray[GameConstants.levelNo].levelValues[missionIndex] + " Hit: " + hurdleIndex + " I: " + missionIndex);
                 // Negative hurdles are matched against the whole level rather than the current
                 // step. A negative value that is not in the level does nothing, and one that is
@@ -437,7 +430,7 @@ public class AirCraftHandler : MonoBehaviour {
                         {
                             GameConstants.totalCoins += currentCoins;
                             GameConstants.isGameOver = true;
-                            PlayerPrefs.SetInt("unlockedlevels", GameConstants.levelNo + 1);
+                            PlayerPrefs.SetInt("unlockedlevels", Math.Max(PlayerPrefs.GetInt("unlockedlevels", 0), GameConstants.levelNo + 1));
                             PlayerPrefs.SetInt("totalcoins", GameConstants.totalCoins);
                             PlayerPrefs.Save();
                             Debug.Log("Game Mission Completed ");
@@ -563,9 +556,10 @@ public class AirCraftHandler : MonoBehaviour {
             CrashCamera.enabled = false;
         }
         int rateMe = PlayerPrefs.GetInt("rateus", 0);
-        PlayerPrefs.SetInt("rateus", rateMe + 1);
+        if (rateMe != -1)
+            PlayerPrefs.SetInt("rateus", rateMe + 1);
         // The rating dialog appears on every second completed mission. Choosing "like it" stores
-        // -1, after which the counter counts up from 0 again.
+        // -1, after which it never shows again.
         if (PlayerPrefs.GetInt("rateus", 0) == 2 && PlayerPrefs.GetInt("rateus", 0) != -1)
         {
             EnableButtons(false);
@@ -627,9 +621,9 @@ public class AirCraftHandler : MonoBehaviour {
         int elapsed = gameTimer.GetElapsedTime();
         if (elapsed > 0)
         {
-            // Shown as minutes and seconds without padding. Example: 125 elapsed seconds shows as
-            // "2:5". Nothing is written when the elapsed time is 0.
-            Over_Text_Time.text = (elapsed / 60) + ":" + (elapsed % 60);
+            // Shown as minutes and two-digit seconds. Example: 125 elapsed seconds shows as "2:05".
+            // Nothing is written when the elapsed time is 0.
+            Over_Text_Time.text = (elapsed / 60) + ":" + (elapsed % 60).ToString("00");
             Text_TotalCoins.text = GameConstants.totalCoins +string.Empty;
             Text_Coins.text =  currentCoins +string.Empty;
         }

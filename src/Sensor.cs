@@ -25,6 +25,13 @@ public class Sensor : MonoBehaviour
 
     bool failed = false;
 
+    // Free mode turns sensor mode off before any Start reads it.
+    void Awake()
+    {
+        if (GameConstants.CurrentGameMode == GameMode.FreeMode)
+            isSensorModeEnabled = false;
+    }
+
     // Use this for initialization
     void Start()
     {
