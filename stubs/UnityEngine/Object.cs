@@ -57,6 +57,11 @@ namespace UnityEngine
 			return components.OfType<T>().FirstOrDefault();
 		}
 
+		public T[] GetComponents<T>() where T : class
+		{
+			return components.OfType<T>().ToArray();
+		}
+
 		public Component GetComponent(string type)
 		{
 			return components.FirstOrDefault(c => c.GetType().Name == type);
