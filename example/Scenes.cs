@@ -242,6 +242,7 @@ public static class Scenes
 		GameObject sensor = Box("Sensor", plane, 0, 0.6f, -22.5f, new Vector3(1, 1, 1), true);
 		GameObject pad = Box("pad", plane, 0, 0.1f, -25, new Vector3(2, 0.4f, 2), true, "pad");
 		GameObject model = Box("AircraftModel", plane, 0, 0.6f, -25, new Vector3(2, 0.4f, 4), true, "AircraftModel");
+		GameObject multiSensor = Box("MultiSensor", plane, 0, 0.6f, -24, new Vector3(2, 1, 6), true);
 		GameObject splash = Make("WaterSplash", plane, 0, 0, -25);
 		foreach (GameObject part in new[] { parts[0], parts[1] })
 			part.AddComponent<Engine>();
@@ -272,6 +273,6 @@ public static class Scenes
 		handler.levelsArray = levels;
 		handler.RingpassAudioClip = new AudioClip { name = "ringpass" };
 		model.AddComponent<PlaneCollisionDetection>().prefab_detonator = explosion;
-		model.AddComponent<MultiSensor>();
+		multiSensor.AddComponent<MultiSensor>();
 	}
 }

@@ -66,6 +66,7 @@ namespace UnityEngine
 				if (parentTransform != null) parentTransform.children.Remove(this);
 				parentTransform = value;
 				if (value != null) value.children.Add(this);
+				Player.version++;
 				position = p;
 				rotation = r;
 			}

@@ -43,6 +43,7 @@ namespace UnityEngine
 			transform.gameObject = this;
 			components.Add(transform);
 			Player.objects.Add(this);
+			Player.version++;
 		}
 
 		public bool activeInHierarchy
@@ -50,7 +51,11 @@ namespace UnityEngine
 			get { return activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
 		}
 
-		public void SetActive(bool value) { activeSelf = value; }
+		public void SetActive(bool value)
+		{
+			activeSelf = value;
+			Player.version++;
+		}
 
 		public T GetComponent<T>() where T : class
 		{
@@ -72,6 +77,7 @@ namespace UnityEngine
 			T component = new T();
 			component.gameObject = this;
 			components.Add(component);
+			Player.version++;
 			Player.Send(component, "Awake");
 			return component;
 		}
@@ -114,6 +120,7 @@ namespace UnityEngine
 				Component copy = c.Copy();
 				copy.gameObject = clone;
 				clone.components.Add(copy);
+				Player.version++;
 				Player.Send(copy, "Awake");
 			}
 			foreach (Transform child in transform.children.ToArray())

@@ -12,14 +12,10 @@ namespace UnityEngine
 		public bool enabled = true;
 		public bool isTrigger;
 
-		internal bool Live { get { return enabled && gameObject.activeInHierarchy; } }
-		internal Vector3 Min { get { return transform.position - Size / 2; } }
-		internal Vector3 Max { get { return transform.position + Size / 2; } }
-		Vector3 Size { get { Vector3 s = transform.localScale; return new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)); } }
+		internal Vector3 Size { get { Vector3 s = transform.localScale; return new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)); } }
 
-		internal bool Overlaps(Collider other)
+		internal static bool Overlaps(Vector3 a, Vector3 b, Vector3 c, Vector3 d)
 		{
-			Vector3 a = Min, b = Max, c = other.Min, d = other.Max;
 			return a.x < d.x && c.x < b.x && a.y < d.y && c.y < b.y && a.z < d.z && c.z < b.z;
 		}
 
@@ -28,7 +24,8 @@ namespace UnityEngine
 		{
 			float near = float.NegativeInfinity, far = float.PositiveInfinity;
 			float[] o = { ray.origin.x, ray.origin.y, ray.origin.z }, d = { ray.direction.x, ray.direction.y, ray.direction.z };
-			float[] lo = { Min.x, Min.y, Min.z }, hi = { Max.x, Max.y, Max.z };
+			Vector3 p = transform.position, h = Size / 2;
+			float[] lo = { p.x - h.x, p.y - h.y, p.z - h.z }, hi = { p.x + h.x, p.y + h.y, p.z + h.z };
 			for (int i = 0; i < 3; i++)
 			{
 				if (Math.Abs(d[i]) < 1e-9f)
