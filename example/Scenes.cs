@@ -237,17 +237,19 @@ public static class Scenes
 		GameObject[] parts = new GameObject[6];
 		string[] partNames = { "LEngine", "REngine", "FrontWing", "FrontWing2", "BackWing", "BackWing2" };
 		for (int i = 0; i < 6; i++)
+		{
 			parts[i] = Make(partNames[i], dynamics, 0, 0.6f, -25);
+			if (i < 2)
+				parts[i].AddComponent<Engine>();
+			else
+				parts[i].AddComponent<ControlSurface>();
+		}
 		Make("WheelFront", plane, 0, 0.1f, -23).AddComponent<SteerableNosewheel>();
 		GameObject sensor = Box("Sensor", plane, 0, 0.6f, -22.5f, new Vector3(1, 1, 1), true);
 		GameObject pad = Box("pad", plane, 0, 0.1f, -25, new Vector3(2, 0.4f, 2), true, "pad");
 		GameObject model = Box("AircraftModel", plane, 0, 0.6f, -25, new Vector3(2, 0.4f, 4), true, "AircraftModel");
 		GameObject multiSensor = Box("MultiSensor", plane, 0, 0.6f, -24, new Vector3(2, 1, 6), true);
 		GameObject splash = Make("WaterSplash", plane, 0, 0, -25);
-		foreach (GameObject part in new[] { parts[0], parts[1] })
-			part.AddComponent<Engine>();
-		for (int i = 2; i < 6; i++)
-			parts[i].AddComponent<ControlSurface>();
 		wheelLeft.AddComponent<WheelBrake>();
 		wheelRight.AddComponent<WheelBrake>();
 

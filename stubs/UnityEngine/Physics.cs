@@ -61,7 +61,7 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Collider collider;
-		public float distance;
+		internal float distance;
 	}
 
 	public static class Physics
