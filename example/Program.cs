@@ -1,6 +1,7 @@
 // The start: does Unity's part for the game's scripts on the engine stand-in. It builds the scenes
 // (Scenes.cs), runs frames and turns typed lines into device input.
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -50,10 +51,11 @@ public static class Host
 	static bool Press(string name)
 	{
 		GameObject target = GameObject.Find(name);
-		foreach (Camera cam in Player.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Camera>()).Where(c => c != null && c.enabled))
+		IEnumerable<Camera> cameras = Player.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Camera>());
+		foreach (Camera cam in cameras.Where(c => c != null && c.enabled && target != null))
 		{
-			Vector3 p = target == null ? Vector3.zero : cam.WorldToScreenPoint(target.transform.position);
-			if (target != null && Physics.RaycastAll(cam.ScreenPointToRay(p)).Any(h => h.collider.gameObject == target))
+			Vector3 p = cam.WorldToScreenPoint(target.transform.position);
+			if (Physics.RaycastAll(cam.ScreenPointToRay(p)).Any(h => h.collider.gameObject == target))
 			{
 				Input.Press(p);
 				return true;
@@ -130,7 +132,18 @@ public static class Program
 		while ((line = Console.ReadLine()) != null)
 		{
 			Console.WriteLine("> " + line);
-			Host.Execute(line);
+			try
+			{
+				Host.Execute(line);
+			}
+			catch (FormatException)
+			{
+				Console.WriteLine("[host] not a number in: " + line);
+			}
+			catch (IndexOutOfRangeException)
+			{
+				Console.WriteLine("[host] too few words in: " + line);
+			}
 		}
 	}
 }
