@@ -247,11 +247,11 @@ public class GameTests : Play
 	{
 		Start("Game");
 		Do("click FlyButton", "fly 20 5 10");
-		Get("Aircraft").transform.rotation = Quaternion.Euler(0, 90, 0);
+		Get("Aircraft").transform.LookAt(new Vector3(30, 5, 10));
 		Do("frames 1");
 		Vector3 radar = Get("RadarCamera").transform.position;
 		Assert.Equal(new Vector3(20, 50, 10), radar);
-		Assert.Equal(90, Get("planeId").transform.localEulerAngles.z, 2);
+		Assert.Equal(90, Get("planeId").transform.eulerAngles.z, 2);
 	}
 
 	[Fact]
