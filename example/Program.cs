@@ -1,7 +1,6 @@
 // The start: does Unity's part for the game's scripts on the engine stand-in. It builds the scenes
 // (Scenes.cs), runs frames and turns typed lines into device input.
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 
@@ -51,8 +50,7 @@ public static class Host
 	static bool Press(string name)
 	{
 		GameObject target = GameObject.Find(name);
-		IEnumerable<Camera> cameras = Player.Objects.Where(g => g.activeInHierarchy).Select(g => g.GetComponent<Camera>());
-		foreach (Camera cam in cameras.Where(c => c != null && c.enabled && target != null))
+		foreach (Camera cam in Player.Cameras().Where(c => target != null))
 		{
 			Vector3 p = cam.WorldToScreenPoint(target.transform.position);
 			if (Physics.RaycastAll(cam.ScreenPointToRay(p)).Any(h => h.collider.gameObject == target))

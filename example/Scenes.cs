@@ -55,17 +55,10 @@ public static class Scenes
 		Make(name, parent, x, y, z).AddComponent<TextMesh>();
 	}
 
-	static AudioSource Sound(GameObject g, string clip)
-	{
-		AudioSource source = g.AddComponent<AudioSource>();
-		source.clip = new AudioClip { name = clip };
-		return source;
-	}
-
 	static void MainMenu()
 	{
 		Make("MenuCamera", null, -90, 0, -10, "MainCamera").AddComponent<Camera>();
-		Sound(Make("ButtonSoundObject", null, -90, 0, 5), "click");
+		Make("ButtonSoundObject", null, -90, 0, 5).AddComponent<AudioSource>().clip = new AudioClip { name = "click" };
 		GameObject menu = Make("MainMenuScreen", null, -90, 0, 0);
 		Button("PlayButton", menu, -90, 2, 0);
 		Button("MoreButton", menu, -90, 0, 0);
