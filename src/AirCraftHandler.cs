@@ -282,14 +282,13 @@ public class AirCraftHandler : MonoBehaviour {
     public void CalculateTime()
     {
         // The timer is counted down as mm minutes plus (ss - seconds). When the elapsed seconds
-        // catch up with ss, 60 is added to ss and one minute is taken from mm. Example: with mm=10
-        // and ss=0, the first call gives 9 and 60, and at 45 seconds elapsed the display reads
-        // "9:15".
+        // pass ss, 60 is added to ss and one minute is taken from mm. Example: with mm=10 and
+        // ss=0, the display reads "10:00", then "9:59" at 1 second and "9:15" at 45 seconds.
         seconds = gameTimer.GetElapsedTime();
         int delta = ss - seconds;
-        // The rollover only happens on an exact match, so CalculateTime has to run every frame. A
-        // skipped second would let delta go negative.
-        if (delta == 0)
+        // The rollover happens once the seconds left go below zero, so CalculateTime has to run
+        // at least once a second.
+        if (delta < 0)
         {
             if (mm != 0)
             {

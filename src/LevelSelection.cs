@@ -70,6 +70,7 @@ public class LevelSelection : MonoBehaviour {
 	}
 	public void LockedDialogOkButton_OnClick(GameObject sender){
 		LockedDialog.SetActive(false);
+		disableSelection = true;
 		FlyButton.GetComponent<DialogButton>().SetActive(true);
 		BackButton.GetComponent<DialogButton>().SetActive(true);
 	}

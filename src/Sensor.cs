@@ -76,6 +76,7 @@ public class Sensor : MonoBehaviour
     public void Reset()
     {
         resetTimer.reset();
+        failed = false;
         isEnter = false;
         isLeft = false;
         isTakeOff = false;

@@ -10,6 +10,7 @@ public class exitbutton : MonoBehaviour {
     void Start() {
         exitbuttonbg = GameObject.Find("bgexit");
         exitbuttonbg.SetActive(false);
+        GameConstants.PlayPressed = false;
         SceneSwitcher = GameObject.Find("SceneSwitcher").GetComponent<SceneSwitcher>();
 
     }

@@ -32,9 +32,13 @@ public class GameTests : Play
 	public void CountdownShowsTwoDigitSecondsRollsOverAndEndsInTimesUp()
 	{
 		Start("Game");
-		Do("click FlyButton", "frames 3305");
+		Do("click FlyButton");
+		Assert.Equal("10:00", Text("Text_Time"));
+		Do("frames 3305");
 		Assert.Equal("9:05", Text("Text_Time"));
-		Do("frames 600");
+		Do("frames 300");
+		Assert.Equal("9:00", Text("Text_Time"));
+		Do("frames 300");
 		Assert.Equal("8:55", Text("Text_Time"));
 		Do("frames 32095");
 		Assert.Equal("0:00", Text("Text_Time"));
@@ -104,7 +108,10 @@ public class GameTests : Play
 	public void ExpectedRingScoresAndHides()
 	{
 		Start("Game");
-		Do("click FlyButton", "fly Ring1");
+		// A Frame touch just before a crash does not block the rings after the Restart.
+		Do("click FlyButton", "fly 0 8 30", "fly 0 8 45");
+		Crash();
+		Do("click Over_RestartButton", "click FlyButton", "fly Ring1");
 		Assert.False(Shown("Ring1"));
 		Assert.Contains("[sound] ringpass on AircraftModel", Log);
 		Crash();

@@ -51,12 +51,14 @@ public class MenuTests : Play
 	}
 
 	[Fact]
-	public void EscapeAfterPlayOpensNoExitDialog()
+	public void EscapeAfterPlayOpensNoExitDialogUntilTheMainMenuIsBack()
 	{
 		Start("MainMenu");
 		Do("click PlayButton", "key Escape");
 		Assert.False(Shown("bgexit"));
 		Assert.False(GameConstants.exitPressed);
+		Do("click CareerModeButton", "click LevelFlyButton", "click FlyButton", "click PauseButton", "click Pause_MenuButton", "key Escape");
+		Assert.True(Shown("bgexit"));
 	}
 
 	[Fact]
@@ -95,7 +97,7 @@ public class MenuTests : Play
 		Do("click PlayButton", "click CareerModeButton", "click Level2");
 		Assert.Equal(1, GameConstants.levelNo);
 		Assert.Same(Get("Level2").transform, Get("Hover").transform.parent);
-		Do("click Level3");
+		Do("drag LevelStrip -288 0", "click Level7");
 		Assert.True(Shown("LockedDialog"));
 		Do("click LevelFlyButton", "click LevelBackButton");
 		Assert.True(Shown("LevelSelectionScreen"));
