@@ -38,6 +38,8 @@ public static class Host
 				AirCraftHandler handler = GameObject.FindGameObjectWithTag("AircraftModel").GetComponent<AirCraftHandler>();
 				handler.SetFrontWingRotation(float.Parse(w[1]));
 				handler.SetBackWingRotation(float.Parse(w[2]));
+				if (w.Length > 3)
+					handler.SetEnginePower(float.Parse(w[3]));
 				break;
 			case "app": Player.SendAll("OnApplicationPause", w[1] == "pause"); break;
 			case "show": Show(w[1]); break;
@@ -96,7 +98,7 @@ public static class Host
 
 	static void Show(string name)
 	{
-		GameObject g = Player.Objects.FirstOrDefault(o => o.name == name);
+		GameObject g = GameObject.Find(name) ?? Player.Objects.FirstOrDefault(o => o.name == name);
 		if (g == null)
 		{
 			Console.WriteLine("[host] no object named " + name);
