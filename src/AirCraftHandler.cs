@@ -396,6 +396,7 @@ public class AirCraftHandler : MonoBehaviour {
                         if (hurdleIndex != 5 && hurdleIndex != 6 && hurdleIndex != 7)
                         {
                             Debug.Log("Mission Failed ");
+                            GameConstants.isGameOver = true;
                             ShowMissionStatMessage("Level Failed", "MissionFailed");
                         }
                         else
@@ -434,6 +435,7 @@ public class AirCraftHandler : MonoBehaviour {
                             PlayerPrefs.Save();
                             Debug.Log("Game Mission Completed ");
                             ShowMissionStatMessage("Level Completed", "MissionComplete");
+                            GameConstants.completeLevel = false;
 
                         }
                     }

@@ -50,7 +50,6 @@ public class HudCameraScript : MonoBehaviour {
 			{
 				touch = Input.GetTouch(i);
 				ray = cam.ScreenPointToRay(touch.position);
-				applyBrake = false;					
 				if (Input.touchCount == 0){
 					touchEndFunctions(hit);
 				}				

@@ -17,6 +17,7 @@ public class ParkingRayCast : MonoBehaviour {
 	public GameObject DroppingParkingArea;
 	public GameObject PickParkingArea;
 	public GameObject hurdles, itself;
+	bool wasOver;
 
 	void Start () {
 		PickupCivilians = GameObject.Find ("PickCivilian_Father");
@@ -33,9 +34,11 @@ public class ParkingRayCast : MonoBehaviour {
 	
 	void Update () {
 
-		// Resets the run for a new attempt. civilianActive is held true until waitForCivilian
-		// clears it five seconds later, so civilians are not hidden straight away.
-		if (GameConstants.isMissionFailed || GameConstants.isGameOver || GameConstants.completeLevelAllConditions  || GameConstants.pause) {
+		// Resets the run for a new attempt, once when the run ends. civilianActive is held true
+		// until waitForCivilian clears it five seconds later, so civilians are not hidden
+		// straight away.
+		bool over = GameConstants.isMissionFailed || GameConstants.isGameOver;
+		if ((over && !wasOver) || GameConstants.completeLevelAllConditions  || GameConstants.pause) {
 		
 			GameConstants.pause = false;
 			PickupCivilians.SetActive (true);
@@ -57,6 +60,7 @@ public class ParkingRayCast : MonoBehaviour {
 			Debug.Log (" pause is " + GameConstants.pickCivilians);
 
 		}
+		wasOver = over;
 
 
 		// Glides the aircraft to the pickup point at 1 unit per second and stops once it is within

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
 
@@ -205,8 +206,11 @@ public class GameTests : Play
 		Assert.False(Shown("Over_NextButton"));
 		Assert.True(Shown("Fuselage") && Shown("Propellers"));
 		Assert.Equal(Get("Path1").transform.position, Get("Aircraft").transform.position);
+		// The parkings reset the civilians once per game over, not every frame.
+		int resets = Regex.Matches(Log, "hi mission failed").Count;
 		Do("frames 200");
 		Assert.DoesNotContain(Player.Objects, o => o.name == "Explosion(Clone)");
+		Assert.Equal(resets, Regex.Matches(Log, "hi mission failed").Count);
 	}
 
 	[Fact]

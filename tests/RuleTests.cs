@@ -31,7 +31,9 @@ public class RuleTests : Play
 		Assert.Contains("Landing Completed But Failed", Log);
 		Assert.False(GameConstants.isGameOver);
 		Handler.CheckMissionStat(2);
+		Handler.CheckMissionStat(2);
 		Do("frames 140");
+		Assert.Single(Regex.Matches(Log, "Mission fail Called MissionFailed"));
 		Assert.Equal("Level Failed", Text("Text_Caption"));
 		Assert.True(Shown("GameCompleteDialog"));
 	}
